@@ -31,7 +31,7 @@ public class Program
 
     void Set(string name, object value) => typeof(Controller).GetField(name, Private).SetValue(player, value);
 
-    static string Format(float value) => (MathF.Round(value, 2) + 0f).ToString("0.##");
+    static string Format(float value) => (MathF.Round(value, 2) + 0f).ToString("0.##"); // + 0f: no "-0"
 
     public string Run(string line)
     {
