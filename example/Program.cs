@@ -30,6 +30,7 @@ public class Program
     }
 
     void Set(string name, object value) => typeof(Controller).GetField(name, Private).SetValue(player, value);
+    void Call(string name) => typeof(Controller).GetMethod(name, Private).Invoke(player, null);
 
     static string Format(float value) => (MathF.Round(value, 2) + 0f).ToString("0.##"); // + 0f: no "-0"
 
@@ -51,8 +52,9 @@ public class Program
             default:
                 Input.mouseDown = line == "click";
                 foreach (string key in words[..^1]) Input.held.Add(Enum.Parse<KeyCode>(key + "Arrow", true));
-                for (int i = Input.mouseDown ? 1 : int.Parse(words[^1]); i > 0; i--)
-                    typeof(Controller).GetMethod("FixedUpdate", Private).Invoke(player, null);
+                Call("Update");
+                Input.mouseDown = false;
+                for (int i = line == "click" ? 1 : int.Parse(words[^1]); i > 0; i--) Call("FixedUpdate");
                 Input.held.Clear();
                 break;
         }

@@ -20,6 +20,7 @@ public class Controller : MonoBehaviour
 
     float vx;   // ｘ方向の速度
     float vy;   // ｙ方向の速度
+    bool isClicked;
 
     [SerializeField]  float rayLimit = 1f;  //レイキャストを飛ばして調べる距離
 
@@ -78,10 +79,17 @@ public class Controller : MonoBehaviour
         animator.SetFloat("y", vy);
 
         //  左クリックしたら
-        if( Input.GetMouseButtonDown(0) ) {
+        if( isClicked ) {
+            isClicked = false;
             Interact();
         }
 } 
+
+    // FixedUpdate may skip a click's frame.
+    void Update()
+    {
+        isClicked |= Input.GetMouseButtonDown(0);
+    }
 
 
     // プレイヤキャラのインタラクト処理

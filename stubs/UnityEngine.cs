@@ -1,4 +1,4 @@
-// Stand-in for Unity: what src/ and example/ use; the host sets input and layers.
+// Stand-in for Unity: what src/ and example/ use.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,10 +9,8 @@ namespace UnityEngine
 
     public enum KeyCode { LeftArrow, RightArrow, UpArrow, DownArrow }
 
-    public struct Vector2
+    public record struct Vector2(float x, float y)
     {
-        public float x, y;
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 up => new(0, 1);
         public static Vector2 down => new(0, -1);
         public static Vector2 left => new(-1, 0);
@@ -49,7 +47,7 @@ namespace UnityEngine
         public static readonly HashSet<KeyCode> held = new();
         public static bool mouseDown;
         public static bool GetKey(KeyCode key) => held.Contains(key);
-        public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
+        public static bool GetMouseButtonDown(int button) => mouseDown;
     }
 
     public class Animator : Component
@@ -80,7 +78,7 @@ namespace UnityEngine
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             var hit = new RaycastHit2D();
-            foreach (var c in Collider2D.all.Where(c => c.gameObject.activeSelf && (layerMask & 1 << c.gameObject.layer) != 0))
+            foreach (var c in Collider2D.all.Where(c => (layerMask & 1 << c.gameObject.layer) != 0))
             {
                 float x = c.transform.position.x - origin.x, y = c.transform.position.y - origin.y;
                 float along = x * direction.x + y * direction.y, outside = x * x + y * y - 0.25f;

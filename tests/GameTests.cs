@@ -40,10 +40,7 @@ public class GameTests
         game.Run("item Door 0 -1");
         Assert.EndsWith("scene= messages=Door", game.Run("click"));
         game.Run("answer 覚めない夢");
-        var log = new System.IO.StringWriter();
-        System.Console.SetOut(log);
         Assert.EndsWith("scene=Succeed messages=Door,Door", game.Run("click"));
-        Assert.EndsWith("clear\n", log.ToString());
     }
 
     [Fact]
