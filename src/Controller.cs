@@ -16,7 +16,7 @@ public class Controller : MonoBehaviour
     /// Only changed by a key press, so it keeps the last facing when no key is held; the interact
     /// ray uses it.
     /// </summary>
-    Vector2 playerForward = new Vector2(0, -1);   // プレイヤがどっち方向を向いているかのベクトル［前方向: 下向きから開始］
+    Vector2 playerForward = Vector2.down;   // プレイヤがどっち方向を向いているかのベクトル［前方向: 下向きから開始］
 
     float vx;   // ｘ方向の速度
     float vy;   // ｙ方向の速度
