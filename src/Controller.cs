@@ -145,11 +145,11 @@ public class Controller : MonoBehaviour
     /// </summary>
     public void GetInputName()
         {
-        string a = inputField.text;
+        string input = inputField.text;
 
-        isClear = (a == answer);
+        isClear = (input == answer);
 
-        Debug.Log(a);            
+        Debug.Log(input);            
         inputField.gameObject.SetActive(false);           
         inputField.text = "";
     }
